@@ -25,8 +25,8 @@ public class MainMenu : MonoBehaviour
 
     void Start()
     {
-        // Level scenes start at build index 2, so the first level scene gives levelNo 0 and index
-        // 11 gives 9.
+        // Level scenes start at build index 3, so the first level scene gives levelNo 1 and index
+        // 12 gives 10, the level's number that ok() compares with UnlockedLevels.
         GameVariables.levelNo = (Application.loadedLevel - 2);
 
         MoPubAds.showBanner(MoPubAds._bannerAdUnitId);
@@ -166,11 +166,11 @@ public class MainMenu : MonoBehaviour
 
         GameVariables.points = 0;
         
-        // Index 11 is the last level scene, so finishing it wraps back to the first level at index
-        // 2.
-        if (Application.loadedLevel.Equals(11))
+        // Index 12 is the last level scene, so finishing it wraps back to the first level at index
+        // 3.
+        if (Application.loadedLevel.Equals(12))
         {
-            Application.LoadLevel(2);
+            Application.LoadLevel(3);
         }
         else
         {

@@ -34,15 +34,15 @@ public class TouchInput : MonoBehaviour
                     rotationY += touch.deltaPosition.y * 0.7f;
                     // Scenes get a different lowest pitch: -10.5 for these, -15 and -20 for the
                     // others. Horizontal rotation is never limited.
-                    if (Application.loadedLevel.Equals(6) || Application.loadedLevel.Equals(8) || Application.loadedLevel.Equals(9) || Application.loadedLevel.Equals(10) || Application.loadedLevel.Equals(11) || Application.loadedLevel.Equals(4)) 
+                    if (Application.loadedLevel.Equals(7) || Application.loadedLevel.Equals(9) || Application.loadedLevel.Equals(10) || Application.loadedLevel.Equals(11) || Application.loadedLevel.Equals(12) || Application.loadedLevel.Equals(5)) 
                     {
                         rotationY = Mathf.Clamp(rotationY, -10.5f, 65.0f);
                     }
-                    if (Application.loadedLevel.Equals(2) || Application.loadedLevel.Equals(5) || Application.loadedLevel.Equals(7))
+                    if (Application.loadedLevel.Equals(3) || Application.loadedLevel.Equals(6) || Application.loadedLevel.Equals(8))
                     {
                         rotationY = Mathf.Clamp(rotationY, -15.0f, 65.0f);
                     }
-                    if (Application.loadedLevel.Equals(3))
+                    if (Application.loadedLevel.Equals(4))
                     {
                         rotationY = Mathf.Clamp(rotationY, -20.0f, 65.0f);
                     }

@@ -67,8 +67,13 @@ public class Way_Points : MonoBehaviour {
         // A node counts as reached within 2 units; move too fast or turn too slowly and the object
         // can circle it.
         if ((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2f) {
+            // At the last node of a path that is not circular the object stops following.
+            if (!path.isCircular && currentNodeIndex == path.nodes.Length - 1)
+            {
+                follow = false;
+                return;
+            }
             currentNodeIndex++;
-            // Past the last node of a path that is not circular the index goes out of range.
             objectToMoveTowards = path.nodes[currentNodeIndex];
         }
         

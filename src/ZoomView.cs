@@ -20,6 +20,7 @@ public class ZoomView : MonoBehaviour
         }
         if (GameVariables.isZoom)
         {
+            rifle.SetActive(false);
             zoomImage.SetActive(true);
             white.SetActive(false); 
             red.SetActive(false);
@@ -29,7 +30,6 @@ public class ZoomView : MonoBehaviour
         }
         else
         {
-            // Only unzooming re-enables the rifle; zooming never hides it here.
             rifle.SetActive(true);
             zoomImage.SetActive(false);
             white.SetActive(true); 

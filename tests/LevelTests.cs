@@ -116,6 +116,16 @@ public class LevelTests : GameTest
     }
 
     [Theory]
+    [InlineData(9, 4, "BhLevel10")]
+    [InlineData(10, 10, "BhLevel1")]
+    public void NextAfterTheLastLevelsGoesOnAndWrapsToTheFirst(int level, int target, string next)
+    {
+        Level(level);
+        Run("points " + target, "frames 1", "click ok");
+        Assert.Equal(next, Application.loadedLevelName);
+    }
+
+    [Theory]
     [InlineData("onCompletionrestart", "BhLevel2")]
     [InlineData("onCompletionhome", "Menu")]
     public void ACompletedLevelIsReplayedOrLeft(string button, string scene)
@@ -147,7 +157,7 @@ public class LevelTests : GameTest
         Level(1);
         Run("click next", "click zoom");
         Assert.True(GameVariables.isZoom && Active("scope"));
-        Assert.False(Active("white") || Active("red"));
+        Assert.False(Active("white") || Active("red") || Active("rifle"));
         Assert.Equal(20, Get<Camera>("camera").fieldOfView);
         Run("click zoom");
         Assert.False(GameVariables.isZoom || Active("scope"));
@@ -156,7 +166,10 @@ public class LevelTests : GameTest
     }
 
     [Theory]
+    [InlineData(1, 15f)]
+    [InlineData(2, 20f)]
     [InlineData(7, 10.5f)]
+    [InlineData(10, 10.5f)]
     public void DraggingTurnsTheCameraWithinTheLevelsPitchLimits(int level, float lowest)
     {
         Level(level);
@@ -190,6 +203,19 @@ public class LevelTests : GameTest
                 nodes.Add(bird.currentNodeIndex);
         }
         Assert.Equal(new[] { 0, 1, 2, 0, 1 }, nodes.GetRange(0, 5));
+    }
+
+    [Fact]
+    public void ABirdOnAnOpenPathStopsAtItsLastNode()
+    {
+        Level(1);
+        var bird = Get<Way_Points>("bird2");
+        Run("frames 300");
+        Assert.Equal(3, bird.currentNodeIndex);
+        var at = bird.transform.position;
+        Run("frames 10");
+        Assert.Equal(at, bird.transform.position);
+        Assert.DoesNotContain("error", output.ToString());
     }
 
     [Fact]
