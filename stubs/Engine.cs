@@ -33,12 +33,13 @@ namespace UnityEngine
         public static void Frame(float step)
         {
             Time.deltaTime = step * Time.timeScale;
-            foreach (var behaviour in Behaviours().Where(b => b.isActiveAndEnabled && !b.started))
+            var behaviours = Behaviours();
+            foreach (var behaviour in behaviours.Where(b => b.isActiveAndEnabled && !b.started))
             {
                 behaviour.started = true;
                 Call(behaviour, "Start");
             }
-            foreach (var behaviour in Behaviours().Where(b => b.isActiveAndEnabled))
+            foreach (var behaviour in behaviours.Where(b => b.isActiveAndEnabled))
                 Call(behaviour, "Update");
             Input.keyDown = KeyCode.None;
             Input.touches = new Touch[0];
