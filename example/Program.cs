@@ -226,6 +226,7 @@ public static class Program
         var bird = Create(birdName).AddComponent<Way_Points>();
         bird.path = path;
         bird.objectToMoveTowards = path.transform.children[0];
+        bird.isCustomStart = true;
         bird.speed = 30;
         bird.turnSpeed = 60;
         bird.transform.position = new Vector3(x - 10, 5, 0);

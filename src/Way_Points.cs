@@ -16,7 +16,7 @@ public class Way_Points : MonoBehaviour {
     public bool isCustomStart;
     bool follow=true;
     // Use this for initialization
-   void start()
+   void Start()
     {
         follow = false;
         Debug.Log("TrainWayPointFollow starts");
@@ -74,11 +74,11 @@ public class Way_Points : MonoBehaviour {
                 return;
             }
             currentNodeIndex++;
-            objectToMoveTowards = path.nodes[currentNodeIndex];
+            objectToMoveTowards = path.nodes[currentNodeIndex % path.nodes.Length];
         }
         
-        // On a circular path, reaching the last index goes back to node 0.
-        if (path.isCircular&&path.nodes.Length-1==currentNodeIndex)
+        // On a circular path, passing the last node goes back to node 0.
+        if (path.isCircular&&path.nodes.Length==currentNodeIndex)
         {
             currentNodeIndex = 0;
             objectToMoveTowards = path.nodes[currentNodeIndex];

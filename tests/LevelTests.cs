@@ -202,7 +202,7 @@ public class LevelTests : GameTest
             if (nodes[^1] != bird.currentNodeIndex)
                 nodes.Add(bird.currentNodeIndex);
         }
-        Assert.Equal(new[] { 0, 1, 2, 0, 1 }, nodes.GetRange(0, 5));
+        Assert.Equal(new[] { 0, 1, 2, 3, 0 }, nodes.GetRange(0, 5));
     }
 
     [Fact]
@@ -216,6 +216,15 @@ public class LevelTests : GameTest
         Run("frames 10");
         Assert.Equal(at, bird.transform.position);
         Assert.DoesNotContain("error", output.ToString());
+    }
+
+    [Fact]
+    public void ABirdSetToStartFromANodeBeginsThere()
+    {
+        Engine.Load(3);
+        Get<Way_Points>("bird2").objectToMoveTowards = Find("openPath3").transform;
+        Run("frames 1");
+        Assert.Equal(2, Get<Way_Points>("bird2").currentNodeIndex);
     }
 
     [Fact]
