@@ -2,7 +2,7 @@ using UnityEngine;
 /// <summary>
 /// Runs in the editor too, so the node list and debug lines are rebuilt while editing.
 /// </summary>
-[@ExecuteInEditMode]
+[ExecuteInEditMode]
 public class PathWay : MonoBehaviour {
 
 	public Transform[] nodes;
