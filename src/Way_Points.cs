@@ -12,7 +12,7 @@ public class Way_Points : MonoBehaviour {
     public float turnSpeed;
 
     public int currentNodeIndex;
-    Transform currentNodeTrasform;
+    Transform currentNodeTransform;
     public bool isCustomStart;
     bool follow=true;
     // Use this for initialization
@@ -25,7 +25,7 @@ public class Way_Points : MonoBehaviour {
             setCustomStartNode(objectToMoveTowards.gameObject);
         }
         else {
-            currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+            currentNodeTransform = path.nodes[currentNodeIndex].transform;
             
         }
         
@@ -82,7 +82,7 @@ public class Way_Points : MonoBehaviour {
         {
             currentNodeIndex = 0;
             objectToMoveTowards = path.nodes[currentNodeIndex];
-            currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+            currentNodeTransform = path.nodes[currentNodeIndex].transform;
         }
     }
     //this code is used to move train to new path i.e between stations/stops
@@ -92,7 +92,7 @@ public class Way_Points : MonoBehaviour {
         path = path_;
         currentNodeIndex = 0;
         objectToMoveTowards = path.nodes[currentNodeIndex];
-        currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+        currentNodeTransform = path.nodes[currentNodeIndex].transform;
 
         // Following stays off until setCustomStartNode runs.
         follow = false;
@@ -111,7 +111,7 @@ public class Way_Points : MonoBehaviour {
                 Debug.Log("---->customNodeIndex:" + i);
                 currentNodeIndex = i;
                 objectToMoveTowards = path.nodes[i];
-                currentNodeTrasform = objectToMoveTowards.transform;
+                currentNodeTransform = objectToMoveTowards.transform;
                 break;
             }
         }
