@@ -43,16 +43,16 @@ public class Way_Points : MonoBehaviour {
             //you can use this link to do curved movement
             //https://www.youtube.com/watch?v=KFdwB0BsXfo
 
-            float timeDelayedBy = Mathf.Clamp01(turnSpeed * Time.deltaTime);
+            float turnFraction = Mathf.Clamp01(turnSpeed * Time.deltaTime);
 
             // Turns only part of the way each frame, so the path bends gradually;
             // objectToMoveTowards must be set before following starts.
-            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(objectToMoveTowards.position - transform.position), timeDelayedBy);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(objectToMoveTowards.position - transform.position), turnFraction);
             //move towards using forward direction 
             
-            float timeDelayedByForward = Mathf.Clamp01(speed * Time.deltaTime);
+            float moveDistance = Mathf.Clamp01(speed * Time.deltaTime);
             
-            transform.position += transform.forward * timeDelayedByForward;
+            transform.position += transform.forward * moveDistance;
             //you can draw a line to see path created between nodes ,its just a line
             
             Debug.DrawLine(transform.position, objectToMoveTowards.position, Color.cyan);
