@@ -6,8 +6,7 @@ public class UpdatePoints : MonoBehaviour
     public Text updatePoints;
     void Update()
     {
-        // Prefixing string.Empty turns the number into text.
-        updatePoints.text = string.Empty + GameVariables.points;
+        updatePoints.text = GameVariables.points.ToString();
 
     }
 }
